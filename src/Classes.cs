@@ -73,8 +73,7 @@ namespace Configraphix_CS
 
             // The returned graph shares the same arrays as this one, so both see the updated costs
             // and next steps.
-            var SAR = new MatrixGraph(A, C, N);
-            return SAR;
+            return new MatrixGraph(A, C, N);
         }
 
         public MatrixGraph FindAllFloatingGeodesicArrays()   //Find routes via C#; store both cost and next-in-route arrays in a MatrixGraph
@@ -95,8 +94,7 @@ namespace Configraphix_CS
                         }
 
             // The two-array constructor leaves floatingNears null on the result.
-            var SAR = new MatrixGraph(C, N);
-            return SAR;
+            return new MatrixGraph(C, N);
         }
     }
 
